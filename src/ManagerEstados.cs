@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries the edit index (5 means new) and die count between scenes.
+/// </summary>
+public class ManagerEstados : MonoBehaviour
+{
+	public int indexEdit;
+	public int countUser;
+	void Start ()
+	{
+	}
+	
+	void Update ()
+	{
+	}
+}

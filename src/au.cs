@@ -1,0 +1,43 @@
+using System;
+using System.Text;
+using UnityEngine;
+
+public class au : MonoBehaviour
+{
+
+    private AudioSource audioSouce;
+    private Boolean soundOn = false;
+
+    void Start()
+    {
+        // Same empty-means-on default as the settings screen, so sound plays on a first run before
+        // settings are opened.
+        if (PlayerPrefs.GetString(enumData.sound).Equals(string.Empty))
+        {
+            PlayerPrefs.SetString(enumData.sound, enumData.on);
+            soundOn = true;
+        }
+        if (PlayerPrefs.GetString(enumData.sound).Equals(enumData.on))
+        {
+            soundOn = true;
+        }
+        audioSouce = this.gameObject.GetComponent<AudioSource>();
+    }
+
+    /// <summary>
+    /// Only hits from the object named "dado1" play the sound, so one sound per collision with that
+    /// die.
+    /// </summary>
+    void OnCollisionEnter(Collision collision)
+    {
+        if (soundOn && collision.gameObject.name.Equals("dado1"))
+        {
+            audioSouce.Play();
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}
