@@ -57,13 +57,13 @@ public class WordsBuilder : MonoBehaviour
 
 	/// <summary>
 	/// Face paths hold at most 8 letters, so longer words are cut down; a 10-letter word keeps its
-	/// first 7.
+	/// first 8.
 	/// </summary>
 	private string getWordValid(string wordToValid){
 		if (wordToValid.Length <= 8) {
 			return wordToValid;
 		}
-		return wordToValid.Substring (0, 7);
+		return wordToValid.Substring (0, 8);
 	}
 
     private void checkIdiom() {
