@@ -141,11 +141,8 @@ public class DiceTests
     public void TheDiceButtonsOpenTheSettingsThroughTheirLoadingScreens()
     {
         Phone.With(Phone.Twelve);
-        Host.Open("cubos");
-        Assert.StartsWith("scene ajustes\n", Host.Act("click dirarDados.ajustes"));
-        Host.Open("cubos");
-        Assert.StartsWith("scene ajustes\n", Host.Act("click onClickNoDices"));
-        Host.Open("cubos");
-        Assert.StartsWith("scene ajustes2\n", Host.Act("click regresarYAjustes.ajustes"));
+        Phone.Leads("cubos", "click dirarDados.ajustes", "ajustes");
+        Phone.Leads("cubos", "click onClickNoDices", "ajustes");
+        Phone.Leads("cubos", "click regresarYAjustes.ajustes", "ajustes2");
     }
 }
