@@ -175,26 +175,26 @@ public class Ajustes : MonoBehaviour
 			// from the file.
 			diceWords.selectedIndex = 0;
 			fileData.update(diceWords);
-			gotToAjustes();
+			goToAjustes();
 		});
 		words2.onClick.AddListener (() => {
 			diceWords.selectedIndex = 1;
 			fileData.update(diceWords);
-			gotToAjustes();
+			goToAjustes();
 		});
 		words3.onClick.AddListener (() => {
 			diceWords.selectedIndex = 2;
 			fileData.update(diceWords);
-			gotToAjustes();
+			goToAjustes();
 		});
 		words4.onClick.AddListener (() => {
 			diceWords.selectedIndex = 3;
 			fileData.update(diceWords);
-			gotToAjustes();
+			goToAjustes();
 		});
 	}
 
-	private void deleteActions(int selectedWords){
+	private void deleteActions(int indexDelete){
 		panel.SetActive (true);
         questionSure.fontSize = getFontSize(24);
         questionSure.text = enumData.youSure.getTraduccion();
@@ -204,20 +204,20 @@ public class Ajustes : MonoBehaviour
         ok.onClick.RemoveAllListeners();
         cancel.onClick.AddListener(() => { panel.SetActive(false); });
         ok.onClick.AddListener(() => {
-			diceWords.wordList.RemoveAt(selectedWords);
+			diceWords.wordList.RemoveAt(indexDelete);
 			//si es el primero y justo esta seleccionado -> seleccionar el siguiente
 			//si va a elimnar uno anterior al seleccionado -> el inedx decrece
-			if(selectedWords == 0 && diceWords.selectedIndex == 0){
+			if(indexDelete == 0 && diceWords.selectedIndex == 0){
 				diceWords.selectedIndex = 0;
-			}else if(diceWords.selectedIndex >= selectedWords){
+			}else if(diceWords.selectedIndex >= indexDelete){
 				diceWords.selectedIndex --;
 			}
 			fileData.update(diceWords);
-			gotToAjustes();		
+			goToAjustes();		
 		});
 	}
 
-	private void gotToAjustes(){
+	private void goToAjustes(){
 		Application.LoadLevel ("ajustes");
 	}
 

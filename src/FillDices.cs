@@ -126,10 +126,10 @@ public class FillDices : MonoBehaviour
         }  
     }
 
-    private void fontSizeWord(InputField inputFiled)
+    private void fontSizeWord(InputField inputField)
     {
-        Text[] textss = inputFiled.GetComponentsInChildren<Text>();
-        foreach (Text text in textss) { 
+        Text[] texts = inputField.GetComponentsInChildren<Text>();
+        foreach (Text text in texts) { 
             text.fontSize = getFontSize(14);
         }
     }

@@ -15,7 +15,7 @@ public class ajustes2 : MonoBehaviour
     public Button shake;
     public Sprite shakeActivado;
     public Sprite spanishSprite;
-    private Boolean shakeUser = false;
+    private Boolean shakeOn = false;
     public Button sound;
     public Button idioma;
     private Boolean soundOn = false;
@@ -37,7 +37,7 @@ public class ajustes2 : MonoBehaviour
         if (PlayerPrefs.GetString(enumData.shake).Equals(string.Empty))
         {
             PlayerPrefs.SetString(enumData.shake, enumData.on);
-            shakeUser = true;
+            shakeOn = true;
         }
         if (PlayerPrefs.GetString(enumData.backgroundColor).Equals(string.Empty))
         {
@@ -52,7 +52,7 @@ public class ajustes2 : MonoBehaviour
         }
         if (PlayerPrefs.GetString(enumData.shake).Equals(enumData.on))
         {
-            shakeUser = true;
+            shakeOn = true;
         }
         if (PlayerPrefs.GetString(enumData.IDIOMA).Equals(enumData.ESPANOL))
         {
@@ -72,7 +72,7 @@ public class ajustes2 : MonoBehaviour
     /// </summary>
     void changeSprites()
     {
-        if (shakeUser)
+        if (shakeOn)
         {
             shake.image.sprite = shakeActivado;
         }
@@ -94,7 +94,7 @@ public class ajustes2 : MonoBehaviour
     {
         regresar.onClick.AddListener(() =>
         {
-            gotToAjustes();
+            goToAjustes();
         });
         creditos.onClick.AddListener(() =>
         {
@@ -128,7 +128,7 @@ public class ajustes2 : MonoBehaviour
         });
         shake.onClick.AddListener(() =>
         {
-            if (shakeUser)
+            if (shakeOn)
             {
                 PlayerPrefs.SetString(enumData.shake, enumData.off);
             }
@@ -154,7 +154,7 @@ public class ajustes2 : MonoBehaviour
         });
     }
 
-    void gotToAjustes()
+    void goToAjustes()
     {
         Application.LoadLevel("loadingAjustes");
     }
@@ -165,7 +165,7 @@ public class ajustes2 : MonoBehaviour
         // The Android back key leaves through the loading scene, the same as the back button.
         if ((Application.platform == RuntimePlatform.Android) && Input.GetKeyDown(KeyCode.Escape))
         {
-            gotToAjustes();
+            goToAjustes();
         }
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 public class au : MonoBehaviour
 {
 
-    private AudioSource audioSouce;
+    private AudioSource audioSource;
     private Boolean soundOn = false;
 
     void Start()
@@ -21,7 +21,7 @@ public class au : MonoBehaviour
         {
             soundOn = true;
         }
-        audioSouce = this.gameObject.GetComponent<AudioSource>();
+        audioSource = this.gameObject.GetComponent<AudioSource>();
     }
 
     /// <summary>
@@ -32,7 +32,7 @@ public class au : MonoBehaviour
     {
         if (soundOn && collision.gameObject.name.Equals("dado1"))
         {
-            audioSouce.Play();
+            audioSource.Play();
         }
     }
 

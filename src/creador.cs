@@ -12,7 +12,7 @@ public class creador : MonoBehaviour
     {
         imprimir = false;
         Instantiate(prefab, this.gameObject.transform.position, UnityEngine.Random.rotation);
-        StartCoroutine(MyMethod());
+        StartCoroutine(waitAndPrint());
     }
 
     // Update is called once per frame
@@ -27,7 +27,7 @@ public class creador : MonoBehaviour
         }
     }
 
-    IEnumerator MyMethod()
+    IEnumerator waitAndPrint()
     {
         Debug.Log("Before Waiting 5 seconds");
         yield return new WaitForSeconds(4.5f);

@@ -17,14 +17,14 @@ public class loadingAjustes2 : MonoBehaviour
     {
         // The progress runs from 0 to 1; the scene is loaded only at exactly 1, otherwise it is
         // shown as a percentage, e.g. 0.5 shows "50 %".
-        float loadingProcess = Application.GetStreamProgressForLevel("ajustes2");
-        if (loadingProcess == 1)
+        float loadingProgress = Application.GetStreamProgressForLevel("ajustes2");
+        if (loadingProgress == 1)
         {
             Application.LoadLevel("ajustes2");
         }
         else
         {
-            loading.text = string.Empty + (loadingProcess * 100) + " %";
+            loading.text = string.Empty + (loadingProgress * 100) + " %";
         }
     }
 

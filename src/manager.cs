@@ -18,7 +18,7 @@ public class manager : MonoBehaviour
     private Vector3 acceleration;
     private Vector3 deltaAcceleration;
     private FileData fileData;
-    private int countDices;
+    private int countWords;
     private DicesWords dicesWords;
 
 
@@ -31,10 +31,10 @@ public class manager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // countDices stays 0 when no saved dice list exists, so no die is removed.
+        // countWords stays 0 when no saved dice list exists, so no die is removed.
         if (dicesWords != null && dicesWords.wordList.Count != 0)
         {
-            countDices = dicesWords.wordList[dicesWords.selectedIndex].words.Length;
+            countWords = dicesWords.wordList[dicesWords.selectedIndex].words.Length;
         }
         // Keeps the screen on so shake detection keeps working while the phone is idle.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -61,7 +61,7 @@ public class manager : MonoBehaviour
     private void destroyDadosDeMas(GameObject[] dados)
     {
         // Exactly six words in the selected set removes the second die object.
-        if (countDices == 6)
+        if (countWords == 6)
         {
             Destroy(GameObject.Find(NAME_DADO_SECUNDARIOS));
         }

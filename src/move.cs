@@ -13,8 +13,8 @@ public class move : MonoBehaviour
     {
         // Needs a Rigidbody on this object; a random orientation and a downward impulse of 20 make
         // each throw differ.
-        Rigidbody objrigidBody = this.gameObject.GetComponent<Rigidbody>();
-        objrigidBody.MoveRotation(UnityEngine.Random.rotation);
-        objrigidBody.AddForce((Vector3.down) * 20, ForceMode.Impulse);
+        Rigidbody rigidBody = this.gameObject.GetComponent<Rigidbody>();
+        rigidBody.MoveRotation(UnityEngine.Random.rotation);
+        rigidBody.AddForce((Vector3.down) * 20, ForceMode.Impulse);
     }
 }
