@@ -137,8 +137,8 @@ public class Ajustes : MonoBehaviour
 			Application.LoadLevel ("loadingAjustes2");
 		});
 		newDice.onClick.AddListener (() => {
-			// 5 marks a new set rather than an index; FillDices and goToFillWords test for it.
-			goToFillWords (5);
+			// NEW_WORDS marks a new set rather than an index; FillDices and goToFillWords test for it.
+			goToFillWords (FillDices.NEW_WORDS);
 		});
 
 		//Insert or Update Words PaneL
@@ -225,7 +225,7 @@ public class Ajustes : MonoBehaviour
 		ManagerEstados managerEstados = estados.GetComponent<ManagerEstados> ();
 		managerEstados.indexEdit = indexEdit;
 		// A stored set of 12 words means two dice; a new set always starts with one.
-		if(indexEdit != 5 && diceWords.wordList[indexEdit].words.Length == 12){
+		if(indexEdit != FillDices.NEW_WORDS && diceWords.wordList[indexEdit].words.Length == 12){
 			managerEstados.countUser = 2;
 		}else{
 			managerEstados.countUser = 1;

@@ -10,7 +10,7 @@ public class FillDices : MonoBehaviour
 	/// <summary>
 	/// Matches the index Ajustes passes for a new set.
 	/// </summary>
-	const int NEW_WORDS = 5;
+	public const int NEW_WORDS = 5;
     public Button regresar;
 
     public Button ok;

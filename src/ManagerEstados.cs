@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Carries the edit index (5 means new) and die count between scenes.
+/// Carries the edit index (FillDices.NEW_WORDS means new) and die count between scenes.
 /// </summary>
 public class ManagerEstados : MonoBehaviour
 {

@@ -29,7 +29,6 @@ public class creditos : MonoBehaviour
     /// </summary>
     private int getFontSize(int defaultValue)
     {
-        int x = Convert.ToInt32((defaultValue * Screen.width) / 223d);
-        return x;
+        return Convert.ToInt32((defaultValue * Screen.width) / 223d);
     }
 }
