@@ -78,23 +78,23 @@ public class FillDices : MonoBehaviour
 		
 		// Reads the file again instead of dicesWords, so the fields show what is stored on disk.
 		Words words = fileData.load ().wordList[editIndex];
-		string[] wordsDiceOne = words.words;
-		if (wordsDiceOne != null) {
-			word1.text = wordsDiceOne[0];
-			word2.text = wordsDiceOne[1];
-			word3.text = wordsDiceOne[2];
-			word4.text = wordsDiceOne[3];
-			word5.text = wordsDiceOne[4];
-			word6.text = wordsDiceOne[5];
+		string[] storedWords = words.words;
+		if (storedWords != null) {
+			word1.text = storedWords[0];
+			word2.text = storedWords[1];
+			word3.text = storedWords[2];
+			word4.text = storedWords[3];
+			word5.text = storedWords[4];
+			word6.text = storedWords[5];
 			// Second-die fields are filled only when both the two-dice mode and the stored length
 			// agree, avoiding an index past six.
-			if (managerEstados.countUser == 2 && wordsDiceOne.Length == 12) {
-				word7.text = wordsDiceOne [6];
-				word8.text = wordsDiceOne [7];
-				word9.text = wordsDiceOne [8];
-				word10.text = wordsDiceOne [9];
-				word11.text = wordsDiceOne [10];
-				word12.text = wordsDiceOne [11];
+			if (managerEstados.countUser == 2 && storedWords.Length == 12) {
+				word7.text = storedWords [6];
+				word8.text = storedWords [7];
+				word9.text = storedWords [8];
+				word10.text = storedWords [9];
+				word11.text = storedWords [10];
+				word12.text = storedWords [11];
 			}
 		}
 	}
